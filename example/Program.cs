@@ -42,16 +42,17 @@ namespace Ixdetec.Server.DataClasses.Example
             }
 
             IList loaded = load(table.CreateDataReader());
+            var columns = loaded.GetType().GetGenericArguments()[0].GetProperties()
+                .Select(property => (property, column: property.GetCustomAttribute<CreaColumnAttribute>()))
+                .Where(pair => pair.column != null)
+                .OrderBy(pair => pair.column.Order)
+                .ToList();
             for (int i = 0; i < loaded.Count; i++)
             {
                 if (i > 0)
                 {
                     Console.WriteLine();
                 }
-                var columns = loaded[i].GetType().GetProperties()
-                    .Select(property => (property, column: property.GetCustomAttribute<CreaColumnAttribute>()))
-                    .Where(pair => pair.column != null)
-                    .OrderBy(pair => pair.column.Order);
                 foreach (var (property, column) in columns)
                 {
                     object value = property.GetValue(loaded[i]);
