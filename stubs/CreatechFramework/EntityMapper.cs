@@ -16,13 +16,14 @@ namespace CreatechFramework.EntityBase
     {
         public static List<T> Fill<T>(IDataReader reader) where T : new()
         {
-            var columns = new List<KeyValuePair<PropertyInfo, int>>();
+            var columns = new List<(PropertyInfo Property, int Ordinal, Type Type)>();
             foreach (PropertyInfo property in typeof(T).GetProperties())
             {
                 var column = property.GetCustomAttribute<CreaColumnAttribute>();
                 if (column != null)
                 {
-                    columns.Add(new KeyValuePair<PropertyInfo, int>(property, Ordinal(reader, column.Name)));
+                    Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                    columns.Add((property, Ordinal(reader, column.Name), type));
                 }
             }
 
@@ -32,9 +33,8 @@ namespace CreatechFramework.EntityBase
                 var entity = new T();
                 foreach (var column in columns)
                 {
-                    object value = reader.GetValue(column.Value);
-                    Type type = Nullable.GetUnderlyingType(column.Key.PropertyType) ?? column.Key.PropertyType;
-                    column.Key.SetValue(entity, value is DBNull ? null : Convert.ChangeType(value, type, CultureInfo.InvariantCulture));
+                    object value = reader.GetValue(column.Ordinal);
+                    column.Property.SetValue(entity, value is DBNull ? null : Convert.ChangeType(value, column.Type, CultureInfo.InvariantCulture));
                 }
                 entities.Add(entity);
             }
